@@ -51,6 +51,7 @@ public class SkinItem : MonoBehaviour
 
     public void SetSkinColor(Color skinColor)
     {
+        SkinImage.color = skinColor;
     }
 
 
