@@ -111,11 +111,7 @@ namespace DG.Tweening
             {
                 if (++index < tweens.Count) continue;
                 index = 0;
-                if (loops > 0 && --loops == 0)
-                {
-                    onComplete?.Invoke();
-                    return true;
-                }
+                if (loops > 0 && --loops == 0) return true;
                 foreach (var tween in tweens) tween.elapsed = 0;
                 if (tweens.TrueForAll(tween => tween.Length <= 0)) return false;
             }
