@@ -25,12 +25,12 @@ namespace PathCreation
             {
                 Vector3 segment = points[i + 1] - points[i];
                 float length = Vector3.Distance(points[i], points[i + 1]);
-                float along = length == 0 ? 0 : System.Math.Clamp(Vector3.Dot(worldPoint - points[i], segment) / length, 0, length);
-                float gap = Vector3.Distance(worldPoint, points[i] + segment * (length == 0 ? 0 : along / length));
+                float t = length == 0 ? 0 : System.Math.Clamp(Vector3.Dot(worldPoint - points[i], segment) / (length * length), 0, 1);
+                float gap = Vector3.Distance(worldPoint, points[i] + segment * t);
                 if (gap < best)
                 {
                     best = gap;
-                    bestDistance = travelled + along;
+                    bestDistance = travelled + t * length;
                 }
                 travelled += length;
             }
