@@ -61,7 +61,8 @@ public class Scene
         {
             shop.transform.parent = panel.transform;
             shop.AdBtn = s.AdBtn;
-            for (int i = 0; i < Resources.LoadAll("Skins").Length; i++)
+            int skinCount = Resources.LoadAll("Skins").Length;
+            for (int i = 0; i < skinCount; i++)
             {
                 var cell = Add<SkinItem>("SkinItem" + i, shop.transform);
                 cell.Locked = Make("Locked", cell.transform);
