@@ -189,12 +189,12 @@ public class SkinItemManage : MonoBehaviour
             }
             else
             {
-                // The start-panel dot turns on for any locked skin, affordable or not; a cell dot
-                // also needs enough gold or ad unlock.
-                isHaveSkinCanUnlock = true;
+                // A locked skin lights its cell dot and the start-panel dot only with enough gold
+                // or ad unlock.
                 //是否进行解锁
                 if (GameDate.CurrentGold >= skinList[i].cost || skinList[i].CanADUnLock == true)
                 {
+                    isHaveSkinCanUnlock = true;
                     this.transform.GetChild(i).GetComponent<SkinItem>().RedPointImage.gameObject.SetActive(true);
                 }
                 else

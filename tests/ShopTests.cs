@@ -36,7 +36,7 @@ public class ShopTests : SceneTest
     }
 
     [Fact]
-    public void RedDotsFollowGoldAndTheStartPanelDotAnyLockedSkin()
+    public void RedDotsFollowGoldAndAdUnlock()
     {
         GameDate.CurrentGold = 500;
         Reopen();

@@ -115,7 +115,7 @@ public class WorldTests : SceneTest
         string key = CallbackManager.Set(info);
         var manager = GameObject.Find("CallbackManager");
         manager.SendMessage("ExternCallback", key + "|IncentSuccess|");
-        manager.SendMessage("ExternCallback", key + "|IncentFailed|no fill");
+        manager.SendMessage("ExternCallback", CallbackManager.Set(info) + "|IncentFailed|no fill");
         manager.SendMessage("ExternCallback", "unknown|IncentSuccess|");
         Assert.Equal(1, plain);
         Assert.Equal("no fill", result);

@@ -47,6 +47,7 @@ namespace VELMENEX{
             {
                 Get(name).Run<string>((EventType)System.Enum.Parse(typeof(EventType), enumEventType), result);
             }
+            callbacks.Remove(name);
         }
         static System.Collections.Hashtable callbacks = new System.Collections.Hashtable();
         public static string Set(CallbackInfo cbi)
