@@ -29,7 +29,7 @@ public class CameraFollow : MonoBehaviour
         {
             // Height stays at offset.y instead of following the target; for example, target (3, 5,
             // 10) with offset (0, 8, -6) gives (3, 8, 4).
-            transform.transform.position = new Vector3(Target.transform.position.x + offset.x, offset.y, Target.transform.position.z + offset.z);
+            transform.position = new Vector3(Target.transform.position.x + offset.x, offset.y, Target.transform.position.z + offset.z);
         }
     }
 }
