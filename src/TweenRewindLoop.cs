@@ -29,8 +29,7 @@ public class TweenRewindLoop : MonoBehaviour
         if (CanUseFirst)//启动向上移动
         {
             // The Euler target is in parent space and is reached by the shortest path.
-            var mt = transform.DOLocalRotate(FirstRotateVector, FirstRotateReachTime).SetDelay(FirstRotateDelayRunTime).SetEase(FirstTweenEase);
-            mySequence.Append(mt.OnComplete(() =>
+            mySequence.Append(transform.DOLocalRotate(FirstRotateVector, FirstRotateReachTime).SetDelay(FirstRotateDelayRunTime).SetEase(FirstTweenEase).OnComplete(() =>
             {
             }));
         }
