@@ -40,7 +40,7 @@ public class ShopTests : SceneTest
     {
         GameDate.CurrentGold = 500;
         Reopen();
-        Assert.Equal(new[] { false, true, true, true, false }, Enumerable.Range(0, 5).Select(i => scene.Cell(i).RedPointImage.gameObject.activeSelf));
+        Assert.Equal(new[] { false, true, true, true, false }, Enumerable.Range(0, skins.Length).Select(i => scene.Cell(i).RedPointImage.gameObject.activeSelf));
         foreach (var id in new[] { 1, 2, 3, 4 }) GameDate.SetSkinUnlockState(id);
         Reopen();
         Assert.False(StartPanel.Instance.RedPoint.gameObject.activeSelf);
